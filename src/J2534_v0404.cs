@@ -138,10 +138,50 @@ namespace J2534
     #endregion
 
     #region  J2534 PassThru CONFIG
+    public enum ConfigParameter : uint
+    {
+        DATA_RATE = 0x01,
+        LOOPBACK = 0x03,
+        NODE_ADDRESS = 0x04,
+        NETWORK_LINE = 0x05,
+        P1_MIN = 0x06,
+        P1_MAX = 0x07,
+        P2_MIN = 0x08,
+        P2_MAX = 0x09,
+        P3_MIN = 0x0A,
+        P3_MAX = 0x0B,
+        P4_MIN = 0x0C,
+        P4_MAX = 0x0D,
+        W1 = 0x0E,
+        W2 = 0x0F,
+        W3 = 0x10,
+        W4 = 0x11,
+        W5 = 0x12,
+        TIDLE = 0x13,
+        TINIL = 0x14,
+        TWUP = 0x15,
+        PARITY = 0x16,
+        BIT_SAMPLE_POINT = 0x17,
+        SYNC_JUMP_WIDTH = 0x18,
+        W0 = 0x19,
+        T1_MAX = 0x1A,
+        T2_MAX = 0x1B,
+        T4_MAX = 0x1C,
+        T5_MAX = 0x1D,
+        ISO15765_BS = 0x1E,
+        ISO15765_STMIN = 0x1F,
+        DATA_BITS = 0x20,
+        FIVE_BAUD_MOD = 0x21,
+        BS_TX = 0x22,
+        STMIN_TX = 0x23,
+        T3_MAX = 0x24,
+        ISO15765_WFT_MAX = 0x25,
+        J1962_PINS = 0x8001,
+    }
     public struct SConfig
     {
         public ConfigParameter Parameter;
-        public ushort Value;
+        public uint Value;
     }
     #endregion
     #endregion
