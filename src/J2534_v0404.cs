@@ -123,11 +123,11 @@ namespace J2534
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Size = 160)]
         [System.Runtime.CompilerServices.UnsafeValueType]
-        public struct b
+        public struct DeviceNameBuffer
         {
             public char FixedElementField;
         }
-        private SDEVICE.b DeviceName;
+        private DeviceNameBuffer DeviceName;
         private uint DeviceAvailable;
         private uint DeviceDLLFWStatus;
         private uint DeviceConnectMedia;
